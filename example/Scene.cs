@@ -28,7 +28,7 @@ public static class Scene
 		Child (null, "AdvertisementManager").AddComponent<AdvertisementManager> ();
 		Child (null, "InAppPurchases").AddComponent<InAppPurchases> ();
 		Child (null, "ShineParticles").AddComponent<EmitShineParticles> ().emitter = Child (null, "Shine").AddComponent<ParticleEmitter> ();
-		Child (null, "SelectionParticles").AddComponent<EmitSelectionParticle> ().emitter = Child (null, "Stars").AddComponent<ParticleEmitter> ();
+		Child (null, "SelectionParticles").AddComponent<EmitSelectionParticle> ().emitter = Child (null, "Sparkles").AddComponent<ParticleEmitter> ();
 		Child (null, "CelebrationParticles").AddComponent<EmitCelebrationParticle> ().emitter = Child (null, "Confetti").AddComponent<ParticleEmitter> ();
 
 		GameObject root = Child (null, "UI Root");

@@ -23,7 +23,7 @@ public class AdvertisementManager : Singleton<AdvertisementManager>
 	{
 		firstSessionPlayed = PlayerPrefs.GetInt ("FIRST_SESSION_PLAYED") == 1;
 		PlayerPrefs.SetInt ("FIRST_SESSION_PLAYED", 1);
-		Kidoz.onRewarded = RewardUser;
+		Kidoz.onRewarded = OnRewardedVideoWatched;
 	}
 
 	public void ShowBannerAd ()
@@ -56,7 +56,7 @@ public class AdvertisementManager : Singleton<AdvertisementManager>
 		}
 	}
 
-	void RewardUser ()
+	void OnRewardedVideoWatched ()
 	{
 		Singleton<InAppPurchases>.Instance.itemToUnlock.isLocked = false;
 		NGUITools.Broadcast ("InitializeItems");

@@ -1,3 +1,4 @@
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -5,33 +6,38 @@ using Xunit;
 
 public class LaunchTests
 {
-	static GameManager Launch ()
-	{
-		Engine.Reset ();
-		GameObject go = null;
-		Engine.Load (() => {
-			go = new GameObject ("GameManager") { tag = "GameManager" };
-			go.AddComponent<GameManager> ();
-		});
-		return go.GetComponent<GameManager> ();
-	}
-
 	[Fact]
 	public void FirstLaunchKeepsUnlocksAndALaterLaunchLocksThemAgain ()
 	{
-		PlayerPrefs.DeleteAll ();
-		GameManager manager = Launch ();
+		string prefs = Path.GetTempFileName ();
+		Play.Start (prefs);
+		GameManager manager = GameManager.Instance;
 		Assert.Equal (new[] { 9, 9, 6, 6, 9 }, new[] { manager.bowsDictionary.Count, manager.foodDictionary.Count,
 			manager.treesDictionary.Count, manager.soapDictionary.Count, manager.colorsDictionary.Count });
 		manager.bowsDictionary["5"].isLocked = false;
-		Engine.Run (2.1f);
+		Play.Do ("wait 2.1");
 		Assert.Equal (1, PlayerPrefs.GetInt ("G41_played"));
 		Assert.False (manager.bowsDictionary["5"].isLocked);
 
-		manager = Launch ();
-		Engine.Run (1.9f);
-		Assert.False (manager.bowsDictionary["5"].isLocked);
-		Engine.Run (0.2f);
-		Assert.True (manager.bowsDictionary["5"].isLocked);
+		Host.Start (prefs);
+		Play.Do ("wait 1.8");
+		Assert.False (GameManager.Instance.bowsDictionary["5"].isLocked);
+		Play.Do ("wait 0.2");
+		Assert.True (GameManager.Instance.bowsDictionary["5"].isLocked);
+	}
+
+	[Fact]
+	public void LaunchPlaysTheMenuMusicShowsTheMenuAndTheGestureAfterFourSeconds ()
+	{
+		Play.Start ();
+		AudioSource music = SoundManager.Instance.GetComponent<AudioSource> ();
+		Assert.True (music.isPlaying);
+		Assert.Equal ("menuBGSound", music.clip.name);
+		Assert.Equal ("MainMenu", Play.Panels ());
+		Assert.False (KidozSDK.Kidoz.bannerVisible);
+		Play.Do ("wait 3.9");
+		Assert.Null (Play.Find ("MainMenu/Gesture"));
+		Play.Do ("wait 0.1");
+		Assert.NotNull (Play.Find ("MainMenu/Gesture"));
 	}
 }
