@@ -31,7 +31,7 @@ public static class Host
 			switch (command) {
 			case "tap": Send (words, "OnClick", null); break;
 			case "press": Send (words, "OnPress", true); break;
-			case "release": Send (words, "OnPress", false); break;
+			case "release": Send (words, "OnPress", false, false); break;
 			case "drag": Send (words, "OnDrag", new Vector3 (Number (words[2]), Number (words[3]), 0f)); break;
 			case "touch":
 				GameObject tool = Find (words[1]), target = Find (words[2]);
@@ -62,13 +62,14 @@ public static class Host
 		return go;
 	}
 
-	/// <summary>NGUI's events reach an object only through an enabled collider.</summary>
-	static void Send (string[] words, string message, object value)
+	/// <summary>NGUI's events reach an object only through an enabled collider; a release reaches
+	/// the object that was pressed.</summary>
+	static void Send (string[] words, string message, object value, bool needsCollider = true)
 	{
 		GameObject go = Find (words[1]);
 		if (go == null) return;
 		Collider collider = go.GetComponent<Collider> ();
-		if (collider == null || !collider.enabled) Console.WriteLine (words[1] + " does not respond");
+		if (needsCollider && (collider == null || !collider.enabled)) Console.WriteLine (words[1] + " does not respond");
 		else go.SendMessage (message, value, SendMessageOptions.DontRequireReceiver);
 	}
 
@@ -98,7 +99,7 @@ public static class Host
 			if (bar != null) what += " " + Mathf.RoundToInt (bar.value * 100) + "%";
 			UIButton button = t.GetComponent<UIButton> ();
 			Collider collider = t.GetComponent<Collider> ();
-			if (collider != null) what += button != null && button.isEnabled && collider.enabled ? " [tap]" : !collider.enabled ? " [off]" : "";
+			if (collider != null) what += button != null && button.enabled && button.isEnabled && collider.enabled ? " [tap]" : !collider.enabled ? " [off]" : "";
 			Console.WriteLine (indent + t.name + (what == "" ? "" : ":" + what));
 			Show (t, indent + "  ");
 		}

@@ -107,14 +107,13 @@ public static class Scene
 	}
 
 	/// <summary>A draggable tool that glides home when released.</summary>
-	static GameObject Tool (GameObject parent, string name, string tag = "Untagged", bool active = true)
+	static GameObject Tool (GameObject parent, string name, bool active = true, bool glidesHome = true)
 	{
 		GameObject go = Child (parent, name, active);
-		go.tag = tag;
 		go.AddComponent<UITexture> ();
 		go.AddComponent<BoxCollider> ();
 		go.AddComponent<UIDragObject> ();
-		go.AddComponent<ToolController> ().initial_pos_flag = true;
+		if (glidesHome) go.AddComponent<ToolController> ().initial_pos_flag = true;
 		return go;
 	}
 
@@ -283,7 +282,8 @@ public static class Scene
 
 		// Screen item 1: the shampoo bottle, its target and the drop it pours.
 		washing.screenItems[1] = Child (panel, "ShampooScreen", false);
-		GameObject bottle = Tool (washing.screenItems[1], "Bottle");
+		// The bottle moves and tilts on its own once it touches its target, so it does not glide home.
+		GameObject bottle = Tool (washing.screenItems[1], "Bottle", glidesHome: false);
 		ApplyConditioner conditioner = bottle.AddComponent<ApplyConditioner> ();
 		Off (bottle.AddComponent<TweenRotation> ()).to = new Vector3 (0f, 0f, 60f);
 		conditioner.guesture = Child (washing.screenItems[1], "Gesture");
