@@ -156,12 +156,13 @@ public static class Scene
 		return parts;
 	}
 
-	/// <summary>A grid of catalogue items, named by their key, each with a lock overlay as child 0.</summary>
+	/// <summary>A grid of catalogue items, named by their key, each with a lock overlay as child 0;
+	/// a tap passes the key and the item.</summary>
 	static GameObject[] Grid (GameObject parent, int count, string resource, MonoBehaviour target, string method)
 	{
 		GameObject[] items = new GameObject[count];
 		for (int i = 0; i < count; i++) {
-			items[i] = Tappable (Texture (parent, i.ToString (), resource + i).gameObject, target, method, i.ToString (), null);
+			items[i] = Tappable (Texture (parent, i.ToString (), string.Format (resource, i)).gameObject, target, method, i.ToString (), null);
 			items[i].GetComponent<UIButton> ().onClick[0].parameters[1] = items[i];
 			Texture (items[i], "Lock");
 		}
@@ -209,13 +210,7 @@ public static class Scene
 		picker.characterFeatures = Character (picker.gameObject, 1, false);
 		picker.blink = picker.characterFeatures[6];
 		Tappable (picker.characterFeatures[0].transform.parent.gameObject, picker, "OnCharacterClick");
-		picker.colorsList = new GameObject[9];
-		GameObject colors = Child (picker.gameObject, "Colors");
-		for (int i = 0; i < 9; i++) {
-			picker.colorsList[i] = Tappable (Texture (colors, i.ToString (), "Characters/" + i + "/Body").gameObject, picker, "OnCharacterSelection", i.ToString (), null);
-			picker.colorsList[i].GetComponent<UIButton> ().onClick[0].parameters[1] = picker.colorsList[i];
-			Texture (picker.colorsList[i], "Lock");
-		}
+		picker.colorsList = Grid (Child (picker.gameObject, "Colors"), 9, "Characters/{0}/Body", picker, "OnCharacterSelection");
 		Button (picker.gameObject, "Next", picker, "SwitchPanel");
 	}
 
@@ -254,7 +249,7 @@ public static class Scene
 		washing.screenItems[0] = Child (panel, "SoapScreen", false);
 		GameObject slider = Child (washing.screenItems[0], "Slider");
 		Off (slider.AddComponent<TweenPosition> ()).from = new Vector3 (0f, -300f, 0f);
-		washing.soapsInGrid = Grid (Child (slider, "Grid"), 6, "Soaps/", washing, "soapItemClicked");
+		washing.soapsInGrid = Grid (Child (slider, "Grid"), 6, "Soaps/{0}", washing, "soapItemClicked");
 
 		// The first shower, on the water drops.
 		washing.shower = Child (panel, "Shower", false);
@@ -405,7 +400,7 @@ public static class Scene
 			Off (slider.AddComponent<TweenPosition> ()).from = new Vector3 (0f, -300f, 0f);
 			GameObject grid = Child (slider, "Grid");
 			grid.AddComponent<MyScrollViewReal> ();
-			grids[i] = Grid (grid, counts[i], names[i] + "/", makeOver, methods[i]);
+			grids[i] = Grid (grid, counts[i], names[i] + "/{0}", makeOver, methods[i]);
 			Button (makeOver.subScrollViews[i], "Bin", makeOver, methods[i], "bin", grids[i][0]);
 		}
 		makeOver.bowsInGrid = grids[0];
