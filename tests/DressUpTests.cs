@@ -72,4 +72,17 @@ public class DressUpTests
 		Play.Do ("tap Tabs/Food", "tap Grid/3");
 		Assert.Equal (-400f, Play.Find ("FoodView/Slider/Grid").transform.localPosition.x);
 	}
+
+	[Fact]
+	public void WideItemsFitThePopupsByWidth ()
+	{
+		OpenDressUp ();
+		Play.Do ("tap Tabs/Trees", "tap Grid/3");
+		UITexture item = Play.Get<UITexture> ("WatchVideoPopUp/Item");
+		Assert.Equal ((90, 62), (item.width, item.height));
+		Play.Do ("tap Watch");
+		item = Play.Get<UITexture> ("CongratzPopUp/Item");
+		Assert.Equal ((290, 200), (item.width, item.height));
+		Assert.Equal ("Tree", Play.Get<UILabel> ("CongratzPopUp/ItemName").text);
+	}
 }

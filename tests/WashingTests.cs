@@ -36,6 +36,7 @@ public class WashingTests
 
 		Play.Do ("press ShowerHead", "touch ShowerHead WaterDrops 300");
 		Assert.NotNull (Play.Find ("Shower"));
+		Assert.InRange (Play.Get<UIProgressBar> ("ShowerProgress/Bar").value, 0.85f, 0.95f);
 		Assert.True (Locked ("Soap"));
 		Play.Do ("touch ShowerHead WaterDrops 40", "release ShowerHead");
 		Assert.Null (Play.Find ("Shower"));

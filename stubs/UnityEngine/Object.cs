@@ -181,7 +181,6 @@ namespace UnityEngine
 
 		public T GetComponent<T> () { return owner.GetComponent<T> (); }
 		public T[] GetComponents<T> () { return owner.GetComponents<T> (); }
-		public void SendMessage (string methodName, object value = null) { owner.SendMessage (methodName, value); }
 		public void SendMessageUpwards (string methodName, object value = null) { owner.SendMessageUpwards (methodName, value); }
 	}
 

@@ -34,8 +34,6 @@ namespace UnityEngine
 
 		public static void DeleteKey (string key) { values.Remove (key); Save (); }
 
-		public static void DeleteAll () { values.Clear (); Save (); }
-
 		public static void Save ()
 		{
 			if (path == null) return;

@@ -95,9 +95,7 @@ namespace UnityEngine
 
 	public static class Random
 	{
-		static System.Random generator = new System.Random ();
-
-		public static void InitState (int seed) { generator = new System.Random (seed); }
+		static readonly System.Random generator = new System.Random ();
 
 		/// <summary>The upper bound is excluded.</summary>
 		public static int Range (int min, int max) { return max <= min ? min : generator.Next (min, max); }
