@@ -253,8 +253,12 @@ public static class Scene
 
 		// The first shower, on the water drops.
 		washing.shower = Child (panel, "Shower", false);
-		ApplyShower shower = Shower<ApplyShower> (washing.shower, "ShowerHead", face, washing.blink, Bar (panel, "ShowerProgress"));
+		ApplyShower shower = Shower<ApplyShower> (washing.shower, "ShowerHead", out ParticleEmitter water);
+		shower.showerParticles = water;
 		shower.guesture = Child (washing.shower, "Gesture");
+		shower.progressBar = Bar (panel, "ShowerProgress").gameObject;
+		shower.face = face;
+		shower.blink = washing.blink;
 
 		// The soap, rubbed on the suds.
 		washing.soapOnScreen = Tool (panel, "SoapOnScreen", active: false);
@@ -271,8 +275,12 @@ public static class Scene
 
 		// The second shower rinses the suds.
 		washing.shower1 = Child (panel, "Shower2", false);
-		ApplyShower1 rinse = Shower<ApplyShower1> (washing.shower1, "ShowerHead2", face, washing.blink, Bar (panel, "RinseProgress"));
+		ApplyShower1 rinse = Shower<ApplyShower1> (washing.shower1, "ShowerHead2", out ParticleEmitter rinseWater);
+		rinse.showerParticles = rinseWater;
 		rinse.guesture = Child (washing.shower1, "Gesture");
+		rinse.progressBar = Bar (panel, "RinseProgress").gameObject;
+		rinse.face = face;
+		rinse.blink = washing.blink;
 		rinse.SoapSuds = suds.gameObject;
 
 		// Screen item 1: the shampoo bottle, its target and the drop it pours.
@@ -335,25 +343,14 @@ public static class Scene
 
 	/// <summary>A shower head held on the water drops, with its water; press and release are wired
 	/// to it.</summary>
-	static T Shower<T> (GameObject shower, string name, UITexture face, GameObject blink, UIProgressBar bar) where T : MonoBehaviour
+	static T Shower<T> (GameObject shower, string name, out ParticleEmitter water) where T : MonoBehaviour
 	{
 		GameObject head = Tool (shower, name);
 		T script = head.AddComponent<T> ();
 		UIEventTrigger trigger = head.AddComponent<UIEventTrigger> ();
 		trigger.onPress.Add (new EventDelegate (script, "showerPressed"));
 		trigger.onRelease.Add (new EventDelegate (script, "showerReleased"));
-		ParticleEmitter water = Child (head, "Water").AddComponent<ParticleEmitter> ();
-		if (script is ApplyShower first) {
-			first.showerParticles = water;
-			first.face = face;
-			first.blink = blink;
-			first.progressBar = bar.gameObject;
-		} else if (script is ApplyShower1 second) {
-			second.showerParticles = water;
-			second.face = face;
-			second.blink = blink;
-			second.progressBar = bar.gameObject;
-		}
+		water = Child (head, "Water").AddComponent<ParticleEmitter> ();
 		return script;
 	}
 
