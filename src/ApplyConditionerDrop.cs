@@ -53,7 +53,7 @@ public class ApplyConditionerDrop : MonoBehaviour
 			other.gameObject.GetComponent<UITexture>().alpha += 0.005f ;
 			progressBar.GetComponent<UIProgressBar>().value += 0.005f;
 			waterDrops.alpha -= 0.005f;
-			if (other.gameObject.GetComponent<UITexture>().alpha >1)
+			if (other.gameObject.GetComponent<UITexture>().alpha >1 && !IsInvoking("Deactivate"))
 			{
 
 				blink.SetActive(false);

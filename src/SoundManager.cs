@@ -103,8 +103,8 @@ public class SoundManager : Singleton<SoundManager> {
 
 	public void PlayShampuApplySound () {
 		StopInGameLoop ();
-		if (creamApplySound) {
-			inGameLoopAudioSource.clip = creamApplySound;
+		if (soapApplySound) {
+			inGameLoopAudioSource.clip = soapApplySound;
 			inGameLoopAudioSource.Play ();
 		}
 	}

@@ -17,7 +17,12 @@ public class SurprizeBox : MonoBehaviour {
 	void Start ()
 	{
 		itemsToUnlock = new List<BaseItem>();
-		// The list is new here, so the count is 0 and index stays 0.
+		// Every item of GameManager's five catalogues, in the order that LockGridItems clears them.
+		itemsToUnlock.AddRange(Singleton<GameManager>.Instance.bowsDictionary.Values);
+		itemsToUnlock.AddRange(Singleton<GameManager>.Instance.foodDictionary.Values);
+		itemsToUnlock.AddRange(Singleton<GameManager>.Instance.soapDictionary.Values);
+		itemsToUnlock.AddRange(Singleton<GameManager>.Instance.treesDictionary.Values);
+		itemsToUnlock.AddRange(Singleton<GameManager>.Instance.colorsDictionary.Values);
 		itemsToUnlockCount = itemsToUnlock.Count;
 		
 		int index = 0;

@@ -19,8 +19,7 @@ public class ToolController : MonoBehaviour {
 		{
 			initialPosition = transform.localPosition;
 			initialRotation= transform.localRotation;
-			// startPos stays at the zero vector until this delay runs. A release before then pulls
-			// the tool toward local origin.
+			startPos = initialPosition;
 			Invoke("SetStartPosition",1);	
 		}
 	}

@@ -142,7 +142,7 @@ public class WashingScene : BasePanel
 	
 	private void EnableNextItem(string itemName)
 	{
-		if (itemName != "Shower" || itemName != "Shower1")
+		if (itemName != "Shower" && itemName != "Shower1")
 		{
 			// Locks every table item before the step below re-enables only the next one.
 			GameObject[] array = tableItems;
@@ -227,9 +227,10 @@ public class WashingScene : BasePanel
 		}
 		else
 		{
-			// This also stops the blink cycle and any pending revert or feeler stop, so each tap
-			// restarts the one-second timers.
-			CancelInvoke();
+			// Drops any pending revert or feeler stop, so each tap restarts those timers. The blink
+			// cycle runs on.
+			CancelInvoke("RevertExpression");
+			CancelInvoke("StopEarMovement");
 			ChangeTheExpression();
 			StartEarMovement();
 		}

@@ -66,6 +66,8 @@ public class WashingTests
 		Assert.True (Play.Get<Rigidbody> ("Louse1").useGravity);
 		Assert.NotNull (Play.Find ("Character/Blink"));
 		Assert.False (Locked ("Tweezers"));
+		Play.Do ("tap Character", "wait 0.3");
+		Assert.Null (Play.Find ("Character/Blink"));
 		Play.Do ("wait 1");
 		Assert.Null (Play.Find ("Louse1"));
 

@@ -247,6 +247,10 @@ namespace UnityEngine
 
 		public void InvokeRepeating (string methodName, float time, float repeatRate) { Engine.AddInvoke (this, methodName, time, repeatRate); }
 
-		public void CancelInvoke () { Engine.CancelInvokes (this); }
+		public void CancelInvoke () { Engine.CancelInvokes (this, null); }
+
+		public void CancelInvoke (string methodName) { Engine.CancelInvokes (this, methodName); }
+
+		public bool IsInvoking (string methodName) { return Engine.Invoking (this, methodName); }
 	}
 }
