@@ -43,6 +43,7 @@ public class ToolController : MonoBehaviour {
 	{
 		initialPosition = transform.localPosition;
 		initialRotation= transform.localRotation;
+		startPos = initialPosition;
 		Invoke("SetStartPosition",2);
 	}	
 	
