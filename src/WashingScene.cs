@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 /// <summary>
@@ -99,14 +98,14 @@ public class WashingScene : BasePanel
 	/// </summary>
 	public void InitializeSoapsArray()
 	{
-		int num = 0;
+		int count = 0;
 		foreach (string key in Singleton<GameManager>.Instance.soapDictionary.Keys)
 		{
 			if (!Singleton<GameManager>.Instance.soapDictionary[key].isLocked)
 			{
-				soapsInGrid[num].transform.GetChild(0).gameObject.SetActive(false);
+				soapsInGrid[count].transform.GetChild(0).gameObject.SetActive(false);
 			}
-			num++;
+			count++;
 		}
 	}
 
@@ -114,7 +113,7 @@ public class WashingScene : BasePanel
 	{
 		Singleton<SoundManager>.Instance.PlayButton1ClickSound();
 		// name must be a numeric string; int.Parse throws otherwise.
-		int num = int.Parse(name);
+		int itemNo = int.Parse(name);
 		if (name == "0")
 		{
 			soapBg.SetActive(true);
@@ -128,8 +127,8 @@ public class WashingScene : BasePanel
 		{
 			soapBg.SetActive(false);
 			screenItems[0].SetActive(false);
-			screenItems[num].SetActive(true);
-			tableItems[num].GetComponent<BoxCollider>().enabled = false;
+			screenItems[itemNo].SetActive(true);
+			tableItems[itemNo].GetComponent<BoxCollider>().enabled = false;
 		}
 	}
 
@@ -145,12 +144,11 @@ public class WashingScene : BasePanel
 		if (itemName != "Shower" && itemName != "Shower1")
 		{
 			// Locks every table item before the step below re-enables only the next one.
-			GameObject[] array = tableItems;
-			foreach (GameObject gameObject in array)
+			foreach (GameObject tableItem in tableItems)
 			{
-				gameObject.GetComponent<BoxCollider>().enabled = false;
-				gameObject.GetComponent<UIButton>().enabled = false;
-				gameObject.GetComponent<TweenScale>().enabled = false;
+				tableItem.GetComponent<BoxCollider>().enabled = false;
+				tableItem.GetComponent<UIButton>().enabled = false;
+				tableItem.GetComponent<TweenScale>().enabled = false;
 			}
 		}
 		if (itemName == "Shower")
@@ -250,7 +248,7 @@ public class WashingScene : BasePanel
 		{
 			Singleton<SoundManager>.Instance.PlayButton1ClickSound();
 			soapOnScreen.SetActive(true);
-			soapOnScreen.GetComponent<UITexture>().mainTexture = Resources.Load<Texture>(string.Concat("Soaps/", soap));
+			soapOnScreen.GetComponent<UITexture>().mainTexture = Resources.Load<Texture>("Soaps/" + soap);
 			soapOnScreen.GetComponent<UITexture>().MakePixelPerfect();
 		}
 		else
@@ -266,12 +264,12 @@ public class WashingScene : BasePanel
 	public void ChangeTheExpression()
 	{
 		// The integer overload excludes the upper bound, giving 0, 1 or 2.
-		int num = UnityEngine.Random.Range(0, 3);
-		if (num == 0)
+		int rand = Random.Range(0, 3);
+		if (rand == 0)
 		{
 			Singleton<SoundManager>.Instance.PlayHappySound();
 		}
-		else if (num == 1)
+		else if (rand == 1)
 		{
 			Singleton<SoundManager>.Instance.PlayHappy1Sound();
 		}
