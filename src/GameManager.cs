@@ -105,39 +105,29 @@ public class GameManager : Singleton<GameManager>
 	/// </summary>
 	public void LockGridItems()
 	{
-			int i=0;
 			foreach(string key in Singleton<GameManager>.Instance.bowsDictionary.Keys)
 			{
 			PlayerPrefs.DeleteKey (Singleton<GameManager>.Instance.bowsDictionary [key].id+"_"+Singleton<GameManager>.Instance.bowsDictionary [key].itemName);
-				i++;
 			}
-			i=0;
 			foreach(string key in Singleton<GameManager>.Instance.foodDictionary.Keys)
 			{
 				PlayerPrefs.DeleteKey (Singleton<GameManager>.Instance.foodDictionary [key].id+"_"+Singleton<GameManager>.Instance.foodDictionary [key].itemName);
-				i++;
 			}
-			i=0;
 			
 			foreach(string key in Singleton<GameManager>.Instance.soapDictionary.Keys)
 			{
 				PlayerPrefs.DeleteKey (Singleton<GameManager>.Instance.soapDictionary [key].id+"_"+Singleton<GameManager>.Instance.soapDictionary [key].itemName);
-				i++;
 			}
-			i=0;
 			
 			foreach(string key in Singleton<GameManager>.Instance.treesDictionary.Keys)
 			{
 				PlayerPrefs.DeleteKey (Singleton<GameManager>.Instance.treesDictionary [key].id+"_"+Singleton<GameManager>.Instance.treesDictionary [key].itemName);
-				i++;
 			}
 
-			i=0;
 			
 			foreach(string key in Singleton<GameManager>.Instance.colorsDictionary.Keys)
 			{
 				PlayerPrefs.DeleteKey (Singleton<GameManager>.Instance.colorsDictionary [key].id+"_"+Singleton<GameManager>.Instance.colorsDictionary [key].itemName);
-				i++;
 			}
 	}
 
