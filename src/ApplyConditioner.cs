@@ -47,10 +47,10 @@ public class ApplyConditioner : MonoBehaviour
 	
 	void ChildOn()
 	{
-		conditionerDrop.gameObject.SetActive(true);
-		conditionerDrop.gameObject.GetComponent<TweenPosition>().PlayForward();
-		conditionerDrop.gameObject.GetComponent<TweenScale>().PlayForward();
-		conditionerDrop.gameObject.GetComponent<TweenRotation>().PlayForward();
+		conditionerDrop.SetActive(true);
+		conditionerDrop.GetComponent<TweenPosition>().PlayForward();
+		conditionerDrop.GetComponent<TweenScale>().PlayForward();
+		conditionerDrop.GetComponent<TweenRotation>().PlayForward();
 		Invoke("DisableBottle",1f);
 	}
 	void DisableBottle()

@@ -70,7 +70,7 @@ public class ApplyPlucker : MonoBehaviour
 	/// </summary>
 	public void RigidBodyOn(GameObject other)
 	{
-		other.gameObject.GetComponent<Rigidbody>().useGravity=true;
+		other.GetComponent<Rigidbody>().useGravity=true;
 		GetComponent<UITexture>().mainTexture= pluckerOpen;
 	}
 

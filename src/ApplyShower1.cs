@@ -63,7 +63,7 @@ public class ApplyShower1 : MonoBehaviour {
 			other.gameObject.GetComponent<UITexture>().alpha += 0.003f;
 			// The suds fade at the same 0.003 per step as the drops fill in, so both finish
 			// together.
-			SoapSuds.gameObject.GetComponent<UITexture>().alpha -= 0.003f ;
+			SoapSuds.GetComponent<UITexture>().alpha -= 0.003f ;
 			if(other.gameObject.GetComponent<UITexture>().alpha > 1)
 			{
 				blink.SetActive(false);

@@ -57,8 +57,8 @@ public class FinalScreen : BasePanel {
             GameManager.Instance.decoratedGems.transform.parent = gemPlaced.transform;
             for (int i = 0; i < gemPlaced.transform.GetChild(0).childCount; i++)
             {
-                gemPlaced.transform.GetChild(0).transform.GetChild(i).gameObject.GetComponent<UIDragObject>().enabled=false;
-                gemPlaced.transform.GetChild(0).transform.GetChild(i).gameObject.GetComponent<BoxCollider>().enabled = false;
+                gemPlaced.transform.GetChild(0).GetChild(i).gameObject.GetComponent<UIDragObject>().enabled=false;
+                gemPlaced.transform.GetChild(0).GetChild(i).gameObject.GetComponent<BoxCollider>().enabled = false;
             }
         }
         AdvertisementManager.Instance.HideBannerAd();

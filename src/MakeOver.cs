@@ -227,7 +227,7 @@ public class MakeOver : BasePanel
                  // on child 9 instead of adding another badge.
                  if (gemContainerParent.transform.childCount < 10)
                 {
-                    gemCreated = NGUITools.AddChild(gemContainerParent.gameObject, gem);
+                    gemCreated = NGUITools.AddChild(gemContainerParent, gem);
                     gemCreated.SetActive(true);
                     gemCreated.GetComponent<UITexture>().mainTexture = Resources.Load<Texture>("Bows/" + ItemName);
                     // Each new badge is drawn one depth above the one before it, so the most
@@ -248,7 +248,7 @@ public class MakeOver : BasePanel
                 // what it would unlock.
                 Singleton<InAppPurchases>.Instance.itemToUnlock = itemsToUnlock;
                 Singleton<InAppPurchases>.Instance.itemToUnlockText = itemsToUnlock.itemName;
-                Singleton<InAppPurchases>.Instance.itemToUnlockTexture = Obj.gameObject.GetComponent<UITexture>().mainTexture;
+                Singleton<InAppPurchases>.Instance.itemToUnlockTexture = Obj.GetComponent<UITexture>().mainTexture;
                 GameNavigationController.Instance.PushPanel(GameNavigationController.GameState.WatchVideoPopUp);
             }
         }
@@ -274,7 +274,7 @@ public class MakeOver : BasePanel
             bodyItems[1].transform.localPosition = new Vector3(173f, -233f, 0);
             for (int j = 0; j < foodInGrid.Length; j++)
             {
-                foodInGrid[j].gameObject.GetComponent<UIButton>().enabled = true;
+                foodInGrid[j].GetComponent<UIButton>().enabled = true;
             }
         }
         else
@@ -288,7 +288,7 @@ public class MakeOver : BasePanel
                 // ResetFood turns them back on.
                 for (int j = 0; j < foodInGrid.Length; j++)
                 {
-                    foodInGrid[j].gameObject.GetComponent<UIButton>().enabled = false;
+                    foodInGrid[j].GetComponent<UIButton>().enabled = false;
                 }
                 Singleton<SoundManager>.Instance.PlayButton1ClickSound();
                 if (ItemName == "3" && !foodScrollcheck)
@@ -388,7 +388,7 @@ public class MakeOver : BasePanel
             {
                 Singleton<InAppPurchases>.Instance.itemToUnlock = itemsToUnlock;
                 Singleton<InAppPurchases>.Instance.itemToUnlockText = itemsToUnlock.itemName;
-                Singleton<InAppPurchases>.Instance.itemToUnlockTexture = Obj.gameObject.GetComponent<UITexture>().mainTexture;
+                Singleton<InAppPurchases>.Instance.itemToUnlockTexture = Obj.GetComponent<UITexture>().mainTexture;
                 GameNavigationController.Instance.PushPanel(GameNavigationController.GameState.WatchVideoPopUp);
             }
         }
@@ -445,7 +445,7 @@ public class MakeOver : BasePanel
             {
                 Singleton<InAppPurchases>.Instance.itemToUnlock = itemsToUnlock;
                 Singleton<InAppPurchases>.Instance.itemToUnlockText = itemsToUnlock.itemName;
-                Singleton<InAppPurchases>.Instance.itemToUnlockTexture = Obj.gameObject.GetComponent<UITexture>().mainTexture;
+                Singleton<InAppPurchases>.Instance.itemToUnlockTexture = Obj.GetComponent<UITexture>().mainTexture;
                 GameNavigationController.Instance.PushPanel(GameNavigationController.GameState.WatchVideoPopUp);
             }
         }
@@ -456,7 +456,7 @@ public class MakeOver : BasePanel
         Singleton<SoundManager>.Instance.PlayButtonClickSound();
         // Hands the live badge container to GameManager for the final screen, so destroying this
         // panel would take the container with it.
-        Singleton<GameManager>.Instance.decoratedGems = gemContainerParent.gameObject;
+        Singleton<GameManager>.Instance.decoratedGems = gemContainerParent;
         GameNavigationController.Instance.PushPanel(GameNavigationController.GameState.FinalScreen);
 
     }
@@ -485,7 +485,7 @@ public class MakeOver : BasePanel
 
         for (int j = 0; j < foodInGrid.Length; j++)
         {
-            foodInGrid[j].gameObject.GetComponent<UIButton>().enabled = true;
+            foodInGrid[j].GetComponent<UIButton>().enabled = true;
         }
     }
 

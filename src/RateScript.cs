@@ -55,7 +55,7 @@ public class RateScript : BasePanel {
     public void btnStarClicked(GameObject star)
     {
         Singleton<SoundManager>.Instance.PlayButtonClickSound();
-        int count = int.Parse(star.gameObject.name);
+        int count = int.Parse(star.name);
         Enable(count);
         currentStars = count;
     }

@@ -125,7 +125,7 @@ public class SelectionScreenPanel : BasePanel {
 			// from there.
 			Singleton<InAppPurchases>.Instance.itemToUnlock = itemsToUnlock;
 			Singleton<InAppPurchases>.Instance.itemToUnlockText = itemsToUnlock.itemName;
-			Singleton<InAppPurchases>.Instance.itemToUnlockTexture = Obj.gameObject.GetComponent<UITexture>().mainTexture;
+			Singleton<InAppPurchases>.Instance.itemToUnlockTexture = Obj.GetComponent<UITexture>().mainTexture;
 			GameNavigationController.Instance.PushPanel(GameNavigationController.GameState.WatchVideoPopUp);
 		}
 		

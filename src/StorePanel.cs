@@ -29,7 +29,7 @@ public class StorePanel : BasePanel {
 			if (categoriesList[i].isLocked == false)
 			{
 				watchVideoButtons[i].mainTexture = watchButtonGreyed;
-				watchVideoButtons[i].transform.GetComponent<UIButton>().isEnabled = false;
+				watchVideoButtons[i].GetComponent<UIButton>().isEnabled = false;
 			}
 
 		}
@@ -37,7 +37,7 @@ public class StorePanel : BasePanel {
 		if (Singleton<InAppPurchases>.Instance.EverythingUnlocked)
 		{
 			buyButton.isEnabled = false;
-			buyButton.transform.GetComponent<UITexture>().mainTexture = buyButtonGreyed;
+			buyButton.GetComponent<UITexture>().mainTexture = buyButtonGreyed;
 		}
 	}
 	

@@ -81,13 +81,13 @@ public class WashingScene : BasePanel
 	/// </summary>
 	private void StartBlinking()
 	{
-		blink.gameObject.SetActive(true);
+		blink.SetActive(true);
 		Invoke("OpenEyes", 0.2f);
 	}
 	
 	private void OpenEyes()
 	{
-		blink.gameObject.SetActive(false);
+		blink.SetActive(false);
 		Invoke("StartBlinking", 3f);
 	}
 
@@ -197,7 +197,7 @@ public class WashingScene : BasePanel
 				CancelInvoke();
 				Singleton<SoundManager>.Instance.StopInGameLoop();
 				Singleton<SoundManager>.Instance.PlayAwakingSound();
-				character.gameObject.GetComponent<TweenScale>().enabled = false;
+				character.GetComponent<TweenScale>().enabled = false;
 				guesture.SetActive(false);
 				characterFeatures[3].mainTexture = Resources.Load<Texture>("Characters/" + Singleton<GameManager>.Instance.characterNumber + "/Sad");
 				characterFeatures[3].MakePixelPerfect();
@@ -256,7 +256,7 @@ public class WashingScene : BasePanel
 			// Set before pushing the popup, because the popup's Start reads these values.
 			Singleton<InAppPurchases>.Instance.itemToUnlock = itemsToUnlock;
 			Singleton<InAppPurchases>.Instance.itemToUnlockText = itemsToUnlock.itemName;
-			Singleton<InAppPurchases>.Instance.itemToUnlockTexture = Obj.gameObject.GetComponent<UITexture>().mainTexture;
+			Singleton<InAppPurchases>.Instance.itemToUnlockTexture = Obj.GetComponent<UITexture>().mainTexture;
 			GameNavigationController.Instance.PushPanel(GameNavigationController.GameState.WatchVideoPopUp);
 		}
 	}
