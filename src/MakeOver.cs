@@ -7,7 +7,7 @@ using UnityEngine;
 public class MakeOver : BasePanel
 {
     //## PRIVATE VARIABLES ##
-    private BaseItem itemsToUnlock;
+    private BaseItem itemToUnlock;
 
     //## PUBLIC VARIABLES ##
     public UITexture[] characterFeatures;
@@ -169,7 +169,7 @@ public class MakeOver : BasePanel
 
         // Obj.name is the dictionary key, while ItemName is what picks the texture and the "bin"
         // action, so the two can differ.
-        itemsToUnlock = Singleton<GameManager>.Instance.bowsDictionary[Obj.name];
+        itemToUnlock = Singleton<GameManager>.Instance.bowsDictionary[Obj.name];
         if (ItemName == "bin")
         {
             Singleton<SoundManager>.Instance.PlayTrashSound();
@@ -246,8 +246,8 @@ public class MakeOver : BasePanel
             {
                 // Handing over the item, its name and its grid texture lets the video prompt show
                 // what it would unlock.
-                Singleton<InAppPurchases>.Instance.itemToUnlock = itemsToUnlock;
-                Singleton<InAppPurchases>.Instance.itemToUnlockText = itemsToUnlock.itemName;
+                Singleton<InAppPurchases>.Instance.itemToUnlock = itemToUnlock;
+                Singleton<InAppPurchases>.Instance.itemToUnlockText = itemToUnlock.itemName;
                 Singleton<InAppPurchases>.Instance.itemToUnlockTexture = Obj.GetComponent<UITexture>().mainTexture;
                 GameNavigationController.Instance.PushPanel(GameNavigationController.GameState.WatchVideoPopUp);
             }
@@ -257,7 +257,7 @@ public class MakeOver : BasePanel
     {
         // bin is handled here too, so the "bin" entry must also have a key in foodDictionary or
         // this lookup throws.
-        itemsToUnlock = Singleton<GameManager>.Instance.foodDictionary[Obj.name];
+        itemToUnlock = Singleton<GameManager>.Instance.foodDictionary[Obj.name];
         if (ItemName == "bin")
         {
             Singleton<SoundManager>.Instance.PlayTrashSound();
@@ -386,8 +386,8 @@ public class MakeOver : BasePanel
             }
             else
             {
-                Singleton<InAppPurchases>.Instance.itemToUnlock = itemsToUnlock;
-                Singleton<InAppPurchases>.Instance.itemToUnlockText = itemsToUnlock.itemName;
+                Singleton<InAppPurchases>.Instance.itemToUnlock = itemToUnlock;
+                Singleton<InAppPurchases>.Instance.itemToUnlockText = itemToUnlock.itemName;
                 Singleton<InAppPurchases>.Instance.itemToUnlockTexture = Obj.GetComponent<UITexture>().mainTexture;
                 GameNavigationController.Instance.PushPanel(GameNavigationController.GameState.WatchVideoPopUp);
             }
@@ -395,7 +395,7 @@ public class MakeOver : BasePanel
     }
     public void TreesItemClicked(string ItemName, GameObject Obj)
     {
-        itemsToUnlock = Singleton<GameManager>.Instance.treesDictionary[Obj.name];
+        itemToUnlock = Singleton<GameManager>.Instance.treesDictionary[Obj.name];
         if (ItemName == "bin")
         {
             Singleton<SoundManager>.Instance.PlayTrashSound();
@@ -443,8 +443,8 @@ public class MakeOver : BasePanel
             }
             else
             {
-                Singleton<InAppPurchases>.Instance.itemToUnlock = itemsToUnlock;
-                Singleton<InAppPurchases>.Instance.itemToUnlockText = itemsToUnlock.itemName;
+                Singleton<InAppPurchases>.Instance.itemToUnlock = itemToUnlock;
+                Singleton<InAppPurchases>.Instance.itemToUnlockText = itemToUnlock.itemName;
                 Singleton<InAppPurchases>.Instance.itemToUnlockTexture = Obj.GetComponent<UITexture>().mainTexture;
                 GameNavigationController.Instance.PushPanel(GameNavigationController.GameState.WatchVideoPopUp);
             }

@@ -6,7 +6,7 @@ using KidozSDK;
 /// locked ones open the watch-video popup.
 /// </summary>
 public class SelectionScreenPanel : BasePanel {
-	public BaseItem itemsToUnlock;
+	public BaseItem itemToUnlock;
 	public UITexture[] characterFeatures;
 	public UITexture blink;
 	private Vector3 smileBlink;
@@ -66,7 +66,7 @@ public class SelectionScreenPanel : BasePanel {
 	/// </summary>
 	public void OnCharacterSelection(string characterName, GameObject Obj)
 	{
-		itemsToUnlock = Singleton<GameManager>.Instance.colorsDictionary[Obj.name];
+		itemToUnlock = Singleton<GameManager>.Instance.colorsDictionary[Obj.name];
 
 		if (Singleton<GameManager>.Instance.colorsDictionary[Obj.name].isLocked == false)
 		{
@@ -123,8 +123,8 @@ public class SelectionScreenPanel : BasePanel {
 		{
 			// Hands the locked item to InAppPurchases before pushing the popup, which reads it
 			// from there.
-			Singleton<InAppPurchases>.Instance.itemToUnlock = itemsToUnlock;
-			Singleton<InAppPurchases>.Instance.itemToUnlockText = itemsToUnlock.itemName;
+			Singleton<InAppPurchases>.Instance.itemToUnlock = itemToUnlock;
+			Singleton<InAppPurchases>.Instance.itemToUnlockText = itemToUnlock.itemName;
 			Singleton<InAppPurchases>.Instance.itemToUnlockTexture = Obj.GetComponent<UITexture>().mainTexture;
 			GameNavigationController.Instance.PushPanel(GameNavigationController.GameState.WatchVideoPopUp);
 		}

@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class WashingScene : BasePanel
 {
-	private BaseItem itemsToUnlock;
+	private BaseItem itemToUnlock;
 	public UITexture[] characterFeatures;
 	public GameObject[] screenItems;
 
@@ -243,7 +243,7 @@ public class WashingScene : BasePanel
 	{
 		// Obj.name must be a key in soapDictionary or the lookup throws. The soap argument names
 		// only the texture.
-		itemsToUnlock = Singleton<GameManager>.Instance.soapDictionary[Obj.name];
+		itemToUnlock = Singleton<GameManager>.Instance.soapDictionary[Obj.name];
 		if (!Singleton<GameManager>.Instance.soapDictionary[Obj.name].isLocked)
 		{
 			Singleton<SoundManager>.Instance.PlayButton1ClickSound();
@@ -254,8 +254,8 @@ public class WashingScene : BasePanel
 		else
 		{
 			// Set before pushing the popup, because the popup's Start reads these values.
-			Singleton<InAppPurchases>.Instance.itemToUnlock = itemsToUnlock;
-			Singleton<InAppPurchases>.Instance.itemToUnlockText = itemsToUnlock.itemName;
+			Singleton<InAppPurchases>.Instance.itemToUnlock = itemToUnlock;
+			Singleton<InAppPurchases>.Instance.itemToUnlockText = itemToUnlock.itemName;
 			Singleton<InAppPurchases>.Instance.itemToUnlockTexture = Obj.GetComponent<UITexture>().mainTexture;
 			GameNavigationController.Instance.PushPanel(GameNavigationController.GameState.WatchVideoPopUp);
 		}
