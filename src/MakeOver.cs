@@ -150,7 +150,7 @@ public class MakeOver : BasePanel
     {
         Singleton<SoundManager>.Instance.PlayButton1ClickSound();
         // itemName must be an integer string that indexes subScrollViews; anything else throws.
-        int itemNo = System.Int32.Parse(itemName);
+        int itemNo = int.Parse(itemName);
         // Only one category panel is shown at a time.
         for (int i = 0; i < subScrollViews.Length; i++)
         {
