@@ -19,8 +19,7 @@ public class ToolController : MonoBehaviour {
 		{
 			initialPosition = transform.localPosition;
 			initialRotation= transform.localRotation;
-			startPos = initialPosition;
-			Invoke("SetStartPosition",1);	
+			SetStartPosition();
 		}
 	}
 	
@@ -43,8 +42,7 @@ public class ToolController : MonoBehaviour {
 	{
 		initialPosition = transform.localPosition;
 		initialRotation= transform.localRotation;
-		startPos = initialPosition;
-		Invoke("SetStartPosition",2);
+		SetStartPosition();
 	}	
 	
 	void SetStartPosition()
