@@ -18,8 +18,9 @@ public static class Scene
 		camera.tag = "MainCamera";
 		camera.AddComponent<Camera> ().orthographicSize = 384f;
 
-		Child (null, "GameManager").tag = "GameManager";
-		GameObject.Find ("GameManager").AddComponent<GameManager> ();
+		GameObject manager = Child (null, "GameManager");
+		manager.tag = "GameManager";
+		manager.AddComponent<GameManager> ();
 		SoundManager sound = Child (null, "SoundManager").AddComponent<SoundManager> ();
 		sound.isMultipleSounds = true;
 		sound.inGameLoopAudioSource = Child (sound.gameObject, "InGameLoop").AddComponent<AudioSource> ();
