@@ -42,10 +42,7 @@ public static class Host
 			case "look": Look (); break;
 			default: Console.WriteLine (Help); return true;
 			}
-		} catch (IndexOutOfRangeException) {
-			Console.WriteLine (Help);
-			return true;
-		} catch (FormatException) {
+		} catch (SystemException e) when (e is IndexOutOfRangeException || e is FormatException) {
 			Console.WriteLine (Help);
 			return true;
 		}
