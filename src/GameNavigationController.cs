@@ -73,7 +73,7 @@ public class GameNavigationController : Singleton<GameNavigationController>
 	/// </summary>
 	public void PopMenuToState (GameState state)
 	{
-		while (openPanels.Count > 0 && openPanels.FindIndex (panel => panel.state == state) >= 0)
+		while (openPanels.Exists (panel => panel.state == state))
 		{
 			Destroy (openPanels[openPanels.Count - 1].gameObject);
 			openPanels.RemoveAt (openPanels.Count - 1);
