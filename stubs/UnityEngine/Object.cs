@@ -224,14 +224,14 @@ namespace UnityEngine
 
 	public class Behaviour : Component
 	{
-		internal bool isEnabled = true;
+		internal bool enabledValue = true;
 
 		/// <summary>A change on an awoken, active object runs OnEnable or OnDisable.</summary>
 		public bool enabled {
-			get { return isEnabled; }
+			get { return enabledValue; }
 			set {
-				if (isEnabled == value) return;
-				isEnabled = value;
+				if (enabledValue == value) return;
+				enabledValue = value;
 				if (this is MonoBehaviour mb && mb.awoken && gameObject.activeInHierarchy)
 					Engine.Call (mb, value ? "OnEnable" : "OnDisable");
 			}
